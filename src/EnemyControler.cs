@@ -195,9 +195,9 @@ public class EnemyControler : Singleton<EnemyControler> {
         }
     }
     /// <summary>
-    /// The forward line is checked last, so it sets the final chase state each step. Turn-marker
-    /// lines are cast only while patrolling left or right, and the end point is shifted 0.2 units
-    /// toward the walking direction.
+    /// A player on the forward or the back line sets the chase state each step; on neither, the
+    /// enemy patrols. Turn-marker lines are cast only while patrolling left or right, and the end
+    /// point is shifted 0.2 units toward the walking direction.
     /// </summary>
     public void CheckRayCast () {
         //Raytrum bắn ra phía trước
@@ -227,14 +227,13 @@ public class EnemyControler : Singleton<EnemyControler> {
         }
         Debug.DrawLine (transform.position, posRayCast.position, Color.red);
         Debug.DrawLine (transform.position, posRayBack.position, Color.blue);
-        // A player behind the enemy sets finded here, but the forward check below replaces it in
-        // the same call.
+        // A player behind the enemy sets finded here, and the forward check below keeps it.
         if (rayBack) {
             stateFind = StateFindPlayer.finded;
         }
         if (ray) {
             stateFind = StateFindPlayer.finded;
-        } else {
+        } else if (!rayBack) {
             stateFind = StateFindPlayer.notfind;
         }
         // Touching a "Posleft" marker sends the enemy right, using the same 180-degree rotation as
@@ -623,7 +622,7 @@ public class EnemyControler : Singleton<EnemyControler> {
                 if (isHurtGirl) {
                     SoundManager.Instance.HurtGirl ();
                 } else {
-                    SoundManager.Instance.RandomHurtSound ();
+                    SoundManager.Instance.RandomDieSound ();
                 }
                 isDie = true;
                 if (GameManager.Instance.checkGamePlayer && !GameManager.Instance.isFightToDie) {
