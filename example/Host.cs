@@ -51,6 +51,7 @@ public static class Host
                     break;
                 case "click":
                     Click(w[1], w[2], w.Skip(3).ToArray());
+                    Frames(1);
                     break;
                 case "wait":
                     Frames((int)Math.Round(float.Parse(w[1], CultureInfo.InvariantCulture) / FrameTime));
@@ -144,7 +145,7 @@ public static class Host
                 s.Add("  " + e.gameObject.name + ": " + At(e.transform) + " heath=" + e.GetComponent<HealthEnemy>().heath + (e.GetComponent<Animator>().GetBool("fight") ? " fighting" : "") + (e.isHit || e.isHurt ? " hit" : "") + (e.isDie ? " dying" : ""));
             }
             UIManagerGame ui = UIManagerGame.Instance;
-            s.Add("skills:" + string.Concat(Enumerable.Range(1, 5).Select(i => " " + i + "=" + Field<Image>(ui, "btnSkill" + i).fillAmount.ToString("0.00", CultureInfo.InvariantCulture) + Field<Text>(ui, "txtTimeSkill" + i).text.Replace(" ", ""))));
+            s.Add("skills:" + string.Concat(Enumerable.Range(1, 5).Select(i => " " + i + "=" + Field<Image>(ui, "btnSkill" + i).fillAmount.ToString("0.00", CultureInfo.InvariantCulture) + "(" + Field<Text>(ui, "txtTimeSkill" + i).text + ")")));
             s.Add("panels: " + Shown(UiPanelGame.Instance));
             if (UiPanelGame.Instance.panelUpgrade.activeSelf)
             {
