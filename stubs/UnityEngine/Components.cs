@@ -5,8 +5,9 @@ using System.Linq;
 namespace UnityEngine
 {
     /// <summary>
-    /// Holds the animation parameters. Clips are art, so the host adds them: a clip plays while its
-    /// bool or trigger is on (always, with none) and calls its events' methods on the object.
+    /// Holds the animation parameters. Clips are art, so the host adds them: a clip starts when its
+    /// bool or trigger is on (always, with none), plays to its end, loops while the parameter stays
+    /// on, and calls its events' methods on the object.
     /// </summary>
     public class Animator : Behaviour
     {
@@ -37,7 +38,7 @@ namespace UnityEngine
         public float GetFloat(string name) => floats.TryGetValue(name, out float v) ? v : 0;
 
         /// <summary>
-        /// For the host: a looping clip of length seconds, played while parameter is on.
+        /// For the host: a clip of length seconds, played when parameter is on.
         /// </summary>
         public void AddClip(string parameter, float length, params (float time, string method)[] events)
         {
@@ -55,9 +56,9 @@ namespace UnityEngine
         {
             foreach (Clip c in clips)
             {
-                if (c.parameter != null && !GetBool(c.parameter))
+                bool on = c.parameter == null || GetBool(c.parameter);
+                if (c.time == 0 && !on)
                 {
-                    c.time = 0;
                     continue;
                 }
                 float from = c.time;
@@ -68,7 +69,7 @@ namespace UnityEngine
                 }
                 if (c.time >= c.length)
                 {
-                    c.time -= c.length;
+                    c.time = on ? c.time - c.length : 0;
                 }
             }
         }
