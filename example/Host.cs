@@ -26,7 +26,7 @@ public static class Host
     {
         Engine.Reset();
         heard = 0;
-        SceneManager.build = Scenes.Build;
+        SceneManager.build = Scenes.For;
         SceneManager.LoadScene(scene);
         Frames(1);
     }

@@ -8,7 +8,15 @@ public static class Program
 {
     public static void Main(string[] args)
     {
-        Host.Open(args.Length > 0 ? args[0] : "gameplay");
+        try
+        {
+            Host.Open(args.Length > 0 ? args[0] : "gameplay");
+        }
+        catch (ArgumentException e)
+        {
+            Console.Error.WriteLine(e.Message + "; scenes: gameplay, survival, levelmap, demo, lv2, lv3, ...");
+            Environment.Exit(1);
+        }
         Console.WriteLine(Host.Screen());
         for (string line; (line = Console.ReadLine()) != null;)
         {

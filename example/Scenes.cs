@@ -11,26 +11,32 @@ using Object = UnityEngine.Object;
 /// </summary>
 public static class Scenes
 {
-    public static void Build(string scene)
+    /// <summary>
+    /// What builds the named scene; lv2, lv3 and the other "lv"+id maps use the gameplay layout.
+    /// </summary>
+    public static Action For(string scene)
     {
         if (scene == "levelmap")
         {
-            Services();
-            LevelMap();
+            return () =>
+            {
+                Services();
+                LevelMap();
+            };
         }
-        else if (scene == "demo")
+        if (scene == "demo")
         {
-            Demo();
+            return Demo;
         }
-        else if (scene == "gameplay" || scene == "survival" || scene != null && scene.StartsWith("lv"))
+        if (scene == "gameplay" || scene == "survival" || scene != null && scene.StartsWith("lv"))
         {
-            Services();
-            Gameplay(scene == "survival");
+            return () =>
+            {
+                Services();
+                Gameplay(scene == "survival");
+            };
         }
-        else
-        {
-            throw new ArgumentException("no scene named '" + scene + "'");
-        }
+        throw new ArgumentException("no scene named '" + scene + "' in the build");
     }
 
     /// <summary>

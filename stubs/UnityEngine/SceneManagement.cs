@@ -5,8 +5,11 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        /// <summary>For the host: builds the objects of the named scene.</summary>
-        public static Action<string> build;
+        /// <summary>
+        /// For the host: what builds the objects of the named scene; it throws for a scene not in
+        /// the build.
+        /// </summary>
+        public static Func<string, Action> build;
 
         /// <summary>For the host: the scene loaded last.</summary>
         public static string activeScene;
@@ -16,9 +19,10 @@ namespace UnityEngine.SceneManagement
         /// </summary>
         public static void LoadScene(string sceneName)
         {
+            Action builder = build(sceneName);
             Engine.Unload();
             activeScene = sceneName;
-            build?.Invoke(sceneName);
+            builder();
         }
     }
 }
