@@ -144,6 +144,8 @@ public static class Host
             {
                 s.Add("  " + e.gameObject.name + ": " + At(e.transform) + " heath=" + e.GetComponent<HealthEnemy>().heath + (e.GetComponent<Animator>().GetBool("fight") ? " fighting" : "") + (e.isHit || e.isHurt ? " hit" : "") + (e.isDie ? " dying" : ""));
             }
+            string[] ground = { "itemhp", "itemcoin", "itemskill1", "itemskill2", "itemskill3", "itemskill4", "itemskill5", "levelround", "win" };
+            s.Add("ground: " + string.Join(", ", Object.FindObjectsOfType<Collider2D>().Where(c => ground.Contains(c.gameObject.tag)).OrderBy(c => c.transform.position.x).Select(c => c.gameObject.tag + " " + At(c.transform))));
             UIManagerGame ui = UIManagerGame.Instance;
             s.Add("skills:" + string.Concat(Enumerable.Range(1, 5).Select(i => " " + i + "=" + Field<Image>(ui, "btnSkill" + i).fillAmount.ToString("0.00", CultureInfo.InvariantCulture) + "(" + Field<Text>(ui, "txtTimeSkill" + i).text + ")")));
             s.Add("panels: " + Shown(UiPanelGame.Instance));

@@ -146,8 +146,7 @@ public class JobTests
         Assert.Contains("+Skill1", Host.Run("key D 30"));
         Assert.True(UIManagerGame.Instance.btnSkill1.raycastTarget);
         Assert.Equal(1f, UIManagerGame.Instance.btnSkill1.fillAmount);
-        Host.Run("key D 140");
-        Assert.DoesNotContain(Object.FindObjectsOfType<CircleCollider2D>(), c => c.CompareTag("itemskill5"));
+        Assert.DoesNotContain("itemskill5", Host.Run("key D 140"));
         Assert.Equal(new[] { "item", "coin", "item", "item", "item", "item", "item" }, Play.Heard().Where(s => s == "item" || s == "coin"));
     }
 
@@ -167,10 +166,12 @@ public class JobTests
         Host.Run("wait 1.2");
         Assert.Empty(Object.FindObjectsOfType<EnemyControler>());
         Assert.NotNull(GameObject.FindGameObjectWithTag("levelround"));
+        Assert.Contains("levelround x=", Host.Screen());
         Host.Run("key D 250");
         Host.Run("wait 0.5");
         Assert.Equal("ROUND 2", spawner.txtRound.text);
         Assert.Equal(0, spawner.numberKillRound);
+        Assert.DoesNotContain("levelround", Host.Screen());
         Host.Run("wait 2");
         Assert.Equal(3, Object.FindObjectsOfType<EnemyControler>().Length);
     }
