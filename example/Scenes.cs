@@ -215,7 +215,7 @@ public static class Scenes
     {
         GameObject player = Obj("Player", null, 0, 0);
         player.tag = "Player";
-        Circle(player, 0.5f, false);
+        Circle(player, 0.1f, false);
         player.AddComponent<playerdemomove>();
         GameObject enemy = Obj("enemiesdemo", null, 3, -2);
         enemy.AddComponent<Rigidbody2D>();

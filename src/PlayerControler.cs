@@ -83,7 +83,7 @@ public class PlayerControler : Singleton<PlayerControler>
 
     public void Fight()
     {
-        if (Input.GetKey(KeyCode.U) || ETCInput.GetButton("fight") && !isDeath)
+        if ((Input.GetKey(KeyCode.U) || ETCInput.GetButton("fight")) && !isDeath)
         {
             anim.SetBool("fight", true);
         }
@@ -106,7 +106,7 @@ public class PlayerControler : Singleton<PlayerControler>
     /// </summary>
     public void Skill1()
     {
-        if (Input.GetKey(KeyCode.K) || ETCInput.GetButton("skill1") && !isDeath)
+        if ((Input.GetKey(KeyCode.K) || ETCInput.GetButton("skill1")) && !isDeath)
         {
             UIManagerGame.Instance.EventDownSkill1();
             anim.SetBool("skill2", true);
@@ -116,7 +116,7 @@ public class PlayerControler : Singleton<PlayerControler>
 
     public void Skill2()
     {
-        if (Input.GetKey(KeyCode.L) || ETCInput.GetButton("skill2") && !isDeath)
+        if ((Input.GetKey(KeyCode.L) || ETCInput.GetButton("skill2")) && !isDeath)
         {
             UIManagerGame.Instance.EventDownSkill2();
             anim.SetBool("skill3", true);
@@ -125,7 +125,7 @@ public class PlayerControler : Singleton<PlayerControler>
     }
     public void Skill3()
     {
-        if (Input.GetKey(KeyCode.J) || ETCInput.GetButton("skill3") && !isDeath)
+        if ((Input.GetKey(KeyCode.J) || ETCInput.GetButton("skill3")) && !isDeath)
         {
             UIManagerGame.Instance.EventDownSkill3();
             anim.SetBool("skill4", true);
@@ -134,7 +134,7 @@ public class PlayerControler : Singleton<PlayerControler>
     }
     public void Skill4()
     {
-        if (Input.GetKey(KeyCode.H) || ETCInput.GetButton("skill4") && !isDeath)
+        if ((Input.GetKey(KeyCode.H) || ETCInput.GetButton("skill4")) && !isDeath)
         {
             UIManagerGame.Instance.EventDownSkill4();
             anim.SetBool("skill5", true);
@@ -143,7 +143,7 @@ public class PlayerControler : Singleton<PlayerControler>
     }
     public void Skill5()
     {
-        if (Input.GetKey(KeyCode.G) || ETCInput.GetButton("skill5") && !isDeath)
+        if ((Input.GetKey(KeyCode.G) || ETCInput.GetButton("skill5")) && !isDeath)
         {
             UIManagerGame.Instance.EventDownSkill5();
             anim.SetBool("skill6", true);
@@ -254,7 +254,7 @@ public class PlayerControler : Singleton<PlayerControler>
     /// </summary>
     public void Move()
     {
-        if (Input.GetKey(KeyCode.A) || ETCInput.GetButton("left") && !isDeath)
+        if ((Input.GetKey(KeyCode.A) || ETCInput.GetButton("left")) && !isDeath)
         {
             isDirection = true;
             anim.SetFloat("run", 1);
@@ -264,7 +264,7 @@ public class PlayerControler : Singleton<PlayerControler>
             transform.Translate(-Vector2.left * speedMove * Time.deltaTime);
         }
 
-        else if (Input.GetKey(KeyCode.D) || ETCInput.GetButton("right") && !isDeath)
+        else if ((Input.GetKey(KeyCode.D) || ETCInput.GetButton("right")) && !isDeath)
         {
             isDirection = false;
             anim.SetFloat("run", 1);
@@ -272,13 +272,13 @@ public class PlayerControler : Singleton<PlayerControler>
             transform.Translate(Vector2.right * speedMove * Time.deltaTime);
         }
 
-        else if (Input.GetKey(KeyCode.W))
+        else if (Input.GetKey(KeyCode.W) && !isDeath)
         {
             anim.SetFloat("run", 1);
             transform.Translate(Vector3.up * speedMove * Time.deltaTime);
         }
 
-        else if (Input.GetKey(KeyCode.S))
+        else if (Input.GetKey(KeyCode.S) && !isDeath)
         {
             anim.SetFloat("run", 1);
             transform.Translate(Vector3.down * speedMove * Time.deltaTime);
@@ -301,7 +301,7 @@ public class PlayerControler : Singleton<PlayerControler>
 
     public void Kick()
     {
-        if (Input.GetKey(KeyCode.Mouse1) || ETCInput.GetButton("kick") && !isDeath)
+        if ((Input.GetKey(KeyCode.Mouse1) || ETCInput.GetButton("kick")) && !isDeath)
         {
             anim.SetBool("kick", true);
 

@@ -53,8 +53,8 @@ public class Spawner : Singleton<Spawner>
 		{
 			// Random.Range with ints excludes the upper bound, so this gives 5 to 9.
 			numberEnemies = UnityEngine.Random.Range(5, 10);
-			// Runs every 0.5 s for the whole scene, alongside the self-rescheduling Invoke inside
-			// SpawnEnemiesToTime.
+			// Runs every 0.5 s for the whole scene; while it runs, SpawnEnemiesToTime does not
+			// re-arm itself.
 			InvokeRepeating("SpawnEnemiesToTime",0.5f,0.5f);
 		}
 	}
@@ -76,8 +76,8 @@ public class Spawner : Singleton<Spawner>
 
                 // Example: 125.4 s gives minutes "02" and seconds "05", shown as "Time: 02:05".
                 var minutes = Mathf.Floor(countTimer / 60).ToString("00");
-                // The float remainder is rounded by the "00" format, so 59.6 s shows as "60".
-                var seconds = (countTimer % 60).ToString("00");
+                // Whole seconds, so 59.6 s shows as "59".
+                var seconds = Mathf.Floor(countTimer % 60).ToString("00");
                 txtTimeCounter.text = "Time: "+ string.Format("{0}:{1}", minutes, seconds);
         }
 
@@ -862,9 +862,12 @@ public class Spawner : Singleton<Spawner>
 					curentEnemies++;
 				}
 			
-			// Adds a second 0.5 s chain on top of the repeating timer, so spawns can come faster
-			// than every half second.
-			Invoke("SpawnEnemiesToTime", 0.5f);
+			// Re-arms itself only when the repeating timer is not running, so spawns stay half a
+			// second apart.
+			if (!IsInvoking("SpawnEnemiesToTime"))
+			{
+				Invoke("SpawnEnemiesToTime", 0.5f);
+			}
 		}
 	}
 	/// <summary>

@@ -67,9 +67,9 @@ public class enemiesdemo : MonoBehaviour
      {
          if (state == State.patro)
          {
-             // Only the first collider the upward-swept circle hits counts, so the player is
-             // missed if something else is hit first.
-             RaycastHit2D hit = Physics2D.CircleCast(transform.position, searchRange, Vector2.up);
+             // Only the first collider within searchRange counts, so the player is missed if
+             // something else is hit first.
+             RaycastHit2D hit = Physics2D.CircleCast(transform.position, searchRange, Vector2.up, 0);
              if (hit.collider != null && hit.collider.CompareTag("Player")){
 
                  state = State.pursuit;

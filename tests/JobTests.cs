@@ -62,6 +62,8 @@ public class JobTests
         string[] keys = { "K", "L", "J", "H", "G" };
         for (int n = 1; n <= 5; n++)
         {
+            // The enemies hit back over the waits; a dead player uses no skill.
+            HealthManager.Instance.ResetHealth();
             e.transform.position = new Vector2(1.5f, -1.5f);
             float before = Play.Heath(e);
             Host.Run("key " + keys[n - 1] + " 20");
@@ -180,7 +182,9 @@ public class JobTests
     public void SurvivalSpawnsByTheClock()
     {
         Host.Open("survival");
-        Host.Run("wait 5");
+        Host.Run("wait 1.1");
+        Assert.Equal(2, Object.FindObjectsOfType<EnemyControler>().Length);
+        Host.Run("wait 3.9");
         Assert.Equal("Time: 00:05", Spawner.Instance.txtTimeCounter.text);
         EnemyControler[] enemies = Object.FindObjectsOfType<EnemyControler>();
         Assert.InRange(enemies.Length, 3, 5);
@@ -328,6 +332,9 @@ public class JobTests
         Host.Open("demo");
         enemiesdemo enemy = Object.FindObjectsOfType<enemiesdemo>()[0];
         GameObject player = GameObject.FindGameObjectWithTag("Player");
+        player.transform.position = enemy.transform.position + new Vector3(0, 3, 0);
+        Assert.Equal("patro", Host.Run("wait 0.02").Split(' ').Last());
+        Assert.Equal("patro", Host.Run("wait 0.02").Split(' ').Last());
         player.transform.position = enemy.transform.position + new Vector3(0.3f, 0.8f, 0);
         Host.Run("wait 0.5");
         Assert.Equal("pursuit", Host.Run("show").Split(' ').Last());

@@ -58,17 +58,25 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Engine.Schedule(this, time, () => Call(methodName), false);
+            Engine.Schedule(this, time, () => Call(methodName), false, methodName);
         }
 
+        /// <summary>
+        /// The next call is pending while this one runs, so IsInvoking stays true.
+        /// </summary>
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             void Repeat()
             {
+                Engine.Schedule(this, repeatRate, Repeat, false, methodName);
                 Call(methodName);
-                Engine.Schedule(this, repeatRate, Repeat, false);
             }
-            Engine.Schedule(this, time, Repeat, false);
+            Engine.Schedule(this, time, Repeat, false, methodName);
+        }
+
+        public bool IsInvoking(string methodName)
+        {
+            return Engine.Invoking(this, methodName);
         }
 
         internal void Call(string method, params object[] args)

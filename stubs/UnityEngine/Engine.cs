@@ -20,6 +20,7 @@ namespace UnityEngine
             internal int frame;
             internal Action act;
             internal bool routine;
+            internal string invoke;
         }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -115,9 +116,14 @@ namespace UnityEngine
             }
         }
 
-        internal static void Schedule(MonoBehaviour owner, float delay, Action act, bool routine)
+        internal static void Schedule(MonoBehaviour owner, float delay, Action act, bool routine, string invoke = null)
         {
-            timers.Add(new Timer { owner = owner, due = time + delay, frame = frameCount, act = act, routine = routine });
+            timers.Add(new Timer { owner = owner, due = time + delay, frame = frameCount, act = act, routine = routine, invoke = invoke });
+        }
+
+        internal static bool Invoking(MonoBehaviour owner, string method)
+        {
+            return timers.Any(t => t.owner == owner && t.invoke == method);
         }
 
         /// <summary>

@@ -56,12 +56,13 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// The first collider that a circle swept from origin along direction touches, with no end.
+        /// The first collider that a circle swept from origin along direction touches within
+        /// distance; 0 takes only what the circle touches where it stands.
         /// </summary>
-        public static RaycastHit2D CircleCast(Vector2 origin, float radius, Vector2 direction)
+        public static RaycastHit2D CircleCast(Vector2 origin, float radius, Vector2 direction, float distance = float.PositiveInfinity)
         {
             direction.Normalize();
-            return Cast(origin, direction, radius, float.PositiveInfinity, -1);
+            return Cast(origin, direction, radius, distance, -1);
         }
 
         static RaycastHit2D Cast(Vector2 start, Vector2 d, float radius, float maxT, int layerMask)
