@@ -287,22 +287,22 @@ public class EnemyControler : Singleton<EnemyControler> {
         FlipFace ();
         if (boss == false) {
             if (transform.position.x > player.position.x) {
-                transform.position = Vector2.MoveTowards (transform.position, new Vector2 (player.transform.position.x + Random.Range (0.9f, 1.3f), player.transform.position.y), speedRun * Time.deltaTime);
+                transform.position = Vector2.MoveTowards (transform.position, new Vector2 (player.position.x + Random.Range (0.9f, 1.3f), player.position.y), speedRun * Time.deltaTime);
             } else {
-                transform.position = Vector2.MoveTowards (transform.position, new Vector2 (player.transform.position.x - Random.Range (0.9f, 1.3f), player.transform.position.y), speedRun * Time.deltaTime);
+                transform.position = Vector2.MoveTowards (transform.position, new Vector2 (player.position.x - Random.Range (0.9f, 1.3f), player.position.y), speedRun * Time.deltaTime);
             }
         } else //boss
         {
             if (transform.position.x > player.position.x) {
-                transform.position = Vector2.MoveTowards (transform.position, new Vector2 (player.transform.position.x + 3f, player.transform.position.y), speedRun * Time.deltaTime);
+                transform.position = Vector2.MoveTowards (transform.position, new Vector2 (player.position.x + 3f, player.position.y), speedRun * Time.deltaTime);
             } else {
-                transform.position = Vector2.MoveTowards (transform.position, new Vector2 (player.transform.position.x - 3f, player.transform.position.y), speedRun * Time.deltaTime);
+                transform.position = Vector2.MoveTowards (transform.position, new Vector2 (player.position.x - 3f, player.position.y), speedRun * Time.deltaTime);
             }
         }
         // The attack range (1.8, or 3.2 for a boss) is larger than the stopping offset, so an
         // enemy that reaches its target point is always in range.
         if (boss == false) {
-            if (Vector2.Distance (transform.position, player.transform.position) <= 1.8f) {
+            if (Vector2.Distance (transform.position, player.position) <= 1.8f) {
                 // This starts a new WaitFight every physics step while the player is in range.
                 // Each one decides about the attack separately after its own delay.
                 StartCoroutine (WaitFight ());
@@ -312,7 +312,7 @@ public class EnemyControler : Singleton<EnemyControler> {
                 }
             }
         } else {
-            if (Vector2.Distance (transform.position, player.transform.position) <= 3.2f) {
+            if (Vector2.Distance (transform.position, player.position) <= 3.2f) {
                 StartCoroutine (WaitFight ());
             } else {
                 if (isHit == false && isDie == false && isHurt == false) {
@@ -329,7 +329,7 @@ public class EnemyControler : Singleton<EnemyControler> {
     IEnumerator WaitFight () {
         yield return new WaitForSeconds (0.5f);
         if (boss == false) {
-            if (Vector2.Distance (this.transform.position, player.transform.position) <= 1.8f) {
+            if (Vector2.Distance (this.transform.position, player.position) <= 1.8f) {
                 if (isHit == false && isDie == false && isHurt == false && PlayerControler.Instance.isDeath == false) {
                     anim.SetBool ("fight", true);
                 }
@@ -340,7 +340,7 @@ public class EnemyControler : Singleton<EnemyControler> {
                 }
             }
         } else {
-            if (Vector2.Distance (this.transform.position, player.transform.position) <= 3.2f) {
+            if (Vector2.Distance (this.transform.position, player.position) <= 3.2f) {
                 if (isHit == false && isDie == false && isHurt == false && PlayerControler.Instance.isDeath == false) {
                     anim.SetBool ("fight", true);
                 }
@@ -360,13 +360,13 @@ public class EnemyControler : Singleton<EnemyControler> {
     /// </summary>
     public void FlipFace () {
         if (isFace) {
-            if (transform.position.x > player.transform.position.x) {
+            if (transform.position.x > player.position.x) {
                 transform.eulerAngles = new Vector2 (0, 0);
             } else {
                 transform.eulerAngles = new Vector2 (0, 180f);
             }
         } else {
-            if (transform.position.x > player.transform.position.x) {
+            if (transform.position.x > player.position.x) {
                 transform.eulerAngles = new Vector2 (0, 180f);
             } else {
                 transform.eulerAngles = new Vector2 (0, 0);

@@ -159,35 +159,35 @@ public class PlayerControler : Singleton<PlayerControler>
     {
         yield return new WaitForSeconds(1f);
         anim.SetBool("skill2", false);
-        isSkill2.gameObject.SetActive(false);
+        isSkill2.SetActive(false);
 
     }
     IEnumerator TurnOffSkill3()
     {
         yield return new WaitForSeconds(1.16f);
         anim.SetBool("skill3", false);
-        isSkill3.gameObject.SetActive(false);
+        isSkill3.SetActive(false);
 
     }
     IEnumerator TurnOffSkill4()
     {
         yield return new WaitForSeconds(0.7f);
         anim.SetBool("skill4", false);
-        isSkill4.gameObject.SetActive(false);
+        isSkill4.SetActive(false);
 
     }
     IEnumerator TurnOffSkill5()
     {
         yield return new WaitForSeconds(4f);
         anim.SetBool("skill5", false);
-        isSkill5.gameObject.SetActive(false);
+        isSkill5.SetActive(false);
 
     }
     IEnumerator TurnOffSkill6()
     {
         yield return new WaitForSeconds(2.2f);
         anim.SetBool("skill6", false);
-        isSkill6.gameObject.SetActive(false);
+        isSkill6.SetActive(false);
 
     }
 
@@ -196,24 +196,24 @@ public class PlayerControler : Singleton<PlayerControler>
     /// </summary>
     public void TurnOnSkill2()
     {
-        isSkill2.gameObject.SetActive(true);
+        isSkill2.SetActive(true);
     }
 
     public void TurnOnSkill3()
     {
-        isSkill3.gameObject.SetActive(true);
+        isSkill3.SetActive(true);
     }
     public void TurnOnSkill4()
     {
-        isSkill4.gameObject.SetActive(true);
+        isSkill4.SetActive(true);
     }
     public void TurnOnSkill5()
     {
-        isSkill5.gameObject.SetActive(true);
+        isSkill5.SetActive(true);
     }
     public void TurnOnSkill6()
     {
-        isSkill6.gameObject.SetActive(true);
+        isSkill6.SetActive(true);
     }
 
 
@@ -407,8 +407,8 @@ public class PlayerControler : Singleton<PlayerControler>
 
             GameObject mainHpText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
             // The fade prefab must keep TextDamageFade on the first child of its first child.
-            mainHpText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+" + (-hpItem) + "HP";
-            mainHpText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.red;
+            mainHpText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+" + (-hpItem) + "HP";
+            mainHpText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.red;
 
         }
         if (col.gameObject.tag == "itemcoin")
@@ -425,8 +425,8 @@ public class PlayerControler : Singleton<PlayerControler>
             Destroy(col.gameObject.transform.parent.gameObject);
 
             GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+" + coin + "$";
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.yellow;
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+" + coin + "$";
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.yellow;
 
         }
         if (col.gameObject.tag == "itemskill1")
@@ -435,8 +435,8 @@ public class PlayerControler : Singleton<PlayerControler>
             Destroy(col.gameObject.transform.parent.gameObject);
 
             GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill1";
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = new Color(244 / 255f, 76 / 255f, 0, 1);
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill1";
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = new Color(244 / 255f, 76 / 255f, 0, 1);
 
             UIManagerGame.Instance.ResetSkill1();
 
@@ -447,8 +447,8 @@ public class PlayerControler : Singleton<PlayerControler>
             Destroy(col.gameObject.transform.parent.gameObject);
 
             GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill2";
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.cyan;
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill2";
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.cyan;
             UIManagerGame.Instance.ResetSkill2();
 
 
@@ -459,8 +459,8 @@ public class PlayerControler : Singleton<PlayerControler>
             Destroy(col.gameObject.transform.parent.gameObject);
 
             GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill3";
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.magenta;
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill3";
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.magenta;
             UIManagerGame.Instance.ResetSkill3();
 
 
@@ -471,8 +471,8 @@ public class PlayerControler : Singleton<PlayerControler>
             Destroy(col.gameObject.transform.parent.gameObject);
 
             GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill4";
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.red;
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill4";
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.red;
             UIManagerGame.Instance.ResetSkill4();
 
 
@@ -483,8 +483,8 @@ public class PlayerControler : Singleton<PlayerControler>
             Destroy(col.gameObject.transform.parent.gameObject);
 
             GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill5";
-            mainCoinText.transform.GetChild(0).transform.GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.blue;
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill5";
+            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.blue;
             UIManagerGame.Instance.ResetSkill5();
 
 

@@ -697,7 +697,7 @@ public class Spawner : Singleton<Spawner>
 		if(numberKillRound >= numberEnemies)
 		{
 			posLevel.transform.position =  new Vector2(UnityEngine.Random.Range(1.5f,13.5f),-1.5f);
-			GameObject posInstancePosLevel = Instantiate(posLevel, posLevel.transform.position, Quaternion.identity);
+			Instantiate(posLevel, posLevel.transform.position, Quaternion.identity);
 			
 		}
 		
@@ -724,36 +724,36 @@ public class Spawner : Singleton<Spawner>
 		// to 0-12 past round 80, so the array needs at least 13 entries.
 		if(numberRound <= 5)
 		{
-			GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,4)], posIntance.transform.position, Quaternion.identity);
+			Instantiate(ListEnemies[UnityEngine.Random.Range(0,4)], posIntance.position, Quaternion.identity);
 		}
 		else if(numberRound > 5 && numberRound <= 12)
 		{
-			GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,6)], posIntance.transform.position, Quaternion.identity);
+			Instantiate(ListEnemies[UnityEngine.Random.Range(0,6)], posIntance.position, Quaternion.identity);
 		}
 		else if(numberRound > 12 && numberRound <= 20)
 		{
-			GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,8)], posIntance.transform.position, Quaternion.identity);
+			Instantiate(ListEnemies[UnityEngine.Random.Range(0,8)], posIntance.position, Quaternion.identity);
 		}
 		else if(numberRound >20 && numberRound <= 30)
 		{
-			GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,10)], posIntance.transform.position, Quaternion.identity);
+			Instantiate(ListEnemies[UnityEngine.Random.Range(0,10)], posIntance.position, Quaternion.identity);
 		}
 		else if(numberRound >30 && numberRound <= 40)
 		{
 			// Rounds 31 to 40 use the same pool as rounds 21 to 30.
-			GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,10)], posIntance.transform.position, Quaternion.identity);
+			Instantiate(ListEnemies[UnityEngine.Random.Range(0,10)], posIntance.position, Quaternion.identity);
 		}
 		else if(numberRound>40 && numberRound <= 60)
 		{
-			GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,11)], posIntance.transform.position, Quaternion.identity);
+			Instantiate(ListEnemies[UnityEngine.Random.Range(0,11)], posIntance.position, Quaternion.identity);
 		}
 		else if(numberRound>60 && numberRound <= 80)
 		{
-			GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,12)], posIntance.transform.position, Quaternion.identity);
+			Instantiate(ListEnemies[UnityEngine.Random.Range(0,12)], posIntance.position, Quaternion.identity);
 		}
 		else if(numberRound > 80)
 		{
-			GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,13)], posIntance.transform.position, Quaternion.identity);
+			Instantiate(ListEnemies[UnityEngine.Random.Range(0,13)], posIntance.position, Quaternion.identity);
 		}
 
 		
@@ -784,81 +784,81 @@ public class Spawner : Singleton<Spawner>
 				if(countTimer <= 10)
 				{
 					numberEnemies = UnityEngine.Random.Range(3,6);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,3)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(0,3)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer >10 && countTimer <= 30)
 				{
 					numberEnemies = UnityEngine.Random.Range(5,7);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,5)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(0,5)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer >30 && countTimer <= 60)
 				{
 					numberEnemies = UnityEngine.Random.Range(5,8);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,6)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(0,6)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 					
 				}
 				else if(countTimer >60 && countTimer <= 90)
 				{
 					numberEnemies = UnityEngine.Random.Range(5,10);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,7)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(0,7)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer >90 && countTimer <= 120)
 				{
 					
 					numberEnemies = UnityEngine.Random.Range(5,11);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,8)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(0,8)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer >120 && countTimer <= 150)
 				{
 					numberEnemies = UnityEngine.Random.Range(5,12);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,7)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(0,7)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer >150 && countTimer <= 200)
 				{
 					numberEnemies = UnityEngine.Random.Range(5,8);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(2,9)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(2,9)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer >200 && countTimer <= 300)
 				{
 					numberEnemies = UnityEngine.Random.Range(5,8);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,9)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(0,9)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer >300 && countTimer <= 350)
 				{
 					numberEnemies = UnityEngine.Random.Range(1,3);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(9,10)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(9,10)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer >350 && countTimer <=400)
 				{
 					numberEnemies = UnityEngine.Random.Range(5,8);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,10)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(0,10)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer >400 && countTimer <=450)
 				{
 					numberEnemies = UnityEngine.Random.Range(1,3);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(10,11)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(10,11)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer >450 && countTimer <= 500)
 				{
 					numberEnemies = UnityEngine.Random.Range(1,3);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(11,12)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(11,12)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 				else if(countTimer > 500)
 				{
 					numberEnemies = UnityEngine.Random.Range(5,15);
-					GameObject enemyInstance = Instantiate(ListEnemies[UnityEngine.Random.Range(0,13)], posIntance.transform.position, Quaternion.identity);
+					Instantiate(ListEnemies[UnityEngine.Random.Range(0,13)], posIntance.position, Quaternion.identity);
 					curentEnemies++;
 				}
 			

@@ -52,7 +52,7 @@ public class enemiesdemo : MonoBehaviour
  {
      if (state == State.pursuit)
      {
-        target = player.transform.position;
+        target = player.position;
         // Gives up only beyond 1.2 times the detection radius, so the enemy does not flicker
         // between states at the edge (searchRange 1 means it gives up past 1.2).
         if (Vector2.Distance(target, transform.position) > searchRange * 1.2f)
