@@ -12,7 +12,7 @@ public class Soflayer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Singleton<GameManager> .Instance .checkGamePlayer == true)
+        if (GameManager.Instance.checkGamePlayer == true)
         {
             // Further right draws further back. The cast truncates toward zero, so x = 1.3 gives
             // order -6.

@@ -39,7 +39,7 @@ public class Spawner : Singleton<Spawner>
 	{
 		// Round mode builds the first round; survival mode instead spawns on a repeating timer and
 		// shows a clock.
-		if (!Singleton<GameManager>.Instance.isFightToDie)
+		if (!GameManager.Instance.isFightToDie)
 		{
 			CreateRound();
 			// Init text show up 
@@ -63,7 +63,7 @@ public class Spawner : Singleton<Spawner>
 
 	void Update()
 	{
-		if (Singleton<GameManager>.Instance.isFightToDie)
+		if (GameManager.Instance.isFightToDie)
 		{
 			// The clock only advances in survival mode, and because it uses Time.deltaTime it
 			// stops while timeScale is 0 during pause or upgrade.

@@ -57,11 +57,11 @@ public class UIManagerGame : Singleton<UIManagerGame>
     }
     public void KickUp()
     {
-        Singleton<PlayerControler>.Instance.anim.SetBool("kick", false);
+        PlayerControler.Instance.anim.SetBool("kick", false);
     }
     public void FightUp()
     {
-        Singleton<PlayerControler>.Instance.anim.SetBool("fight", false);
+        PlayerControler.Instance.anim.SetBool("fight", false);
 
     }
 

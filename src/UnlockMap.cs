@@ -25,7 +25,7 @@ public class UnlockMap : MonoBehaviour
     private void Start()
     {
         getCoin = PlayerPrefs.GetInt("coin");
-        Singleton<LevelMapManager>.Instance.txtCoin.text = "" + getCoin;
+        LevelMapManager.Instance.txtCoin.text = "" + getCoin;
         IniteActive();
     }
 
@@ -59,7 +59,7 @@ public class UnlockMap : MonoBehaviour
             // Example: 1200 coins against a price of 1000 leaves 200 saved.
             getCoin -= priceLevel;
             PlayerPrefs.SetInt("coin", getCoin);
-            Singleton<LevelMapManager>.Instance.txtCoin.text = "" + getCoin;
+            LevelMapManager.Instance.txtCoin.text = "" + getCoin;
 
             PlayerPrefs.SetInt("map" + id, 1);
             bgPrice.SetActive(false);
@@ -68,8 +68,8 @@ public class UnlockMap : MonoBehaviour
         }
         else
         {
-            Singleton<LevelMapManager>.Instance.txtCoin.text = "" + getCoin;
-            Singleton<LevelMapManager>.Instance.ShowPanelOutOfMoney();
+            LevelMapManager.Instance.txtCoin.text = "" + getCoin;
+            LevelMapManager.Instance.ShowPanelOutOfMoney();
         }
     }
 
@@ -83,7 +83,7 @@ public class UnlockMap : MonoBehaviour
         else
         {
             SoundManager.Instance.SoundSelect();
-            Singleton<LevelMapManager>.Instance.ShowPanelLoading();
+            LevelMapManager.Instance.ShowPanelLoading();
             // Recorded before the scene change, with the same name as the scene being loaded.
             LevelMapManager.sentLevelName = "lv" + id;
             SceneManager.LoadScene("lv" + id);

@@ -222,13 +222,13 @@ public class UpGradeSystem : MonoBehaviour
             priceHp = PlayerPrefs.GetInt("pricehp");
             txtPriceHp.text = "" + priceHp;
             // Called only after the new "hp" has been saved.
-            Singleton<HealthManager>.Instance.ResetHealth();
+            HealthManager.Instance.ResetHealth();
             txtNoteHp.text = "HP : " + PlayerPrefs.GetFloat("hp");
         }
         else
         {
             // When coins are short, nothing is written to PlayerPrefs.
-            Singleton<UiPanelGame>.Instance.ShowOutOfMoney();
+            UiPanelGame.Instance.ShowOutOfMoney();
         }
     }
 
@@ -256,7 +256,7 @@ public class UpGradeSystem : MonoBehaviour
         }
         else
         {
-            Singleton<UiPanelGame>.Instance.ShowOutOfMoney();
+            UiPanelGame.Instance.ShowOutOfMoney();
         }
     }
 
@@ -284,7 +284,7 @@ public class UpGradeSystem : MonoBehaviour
         }
         else
         {
-            Singleton<UiPanelGame>.Instance.ShowOutOfMoney();
+            UiPanelGame.Instance.ShowOutOfMoney();
         }
     }
 
@@ -311,7 +311,7 @@ public class UpGradeSystem : MonoBehaviour
         }
         else
         {
-            Singleton<UiPanelGame>.Instance.ShowOutOfMoney();
+            UiPanelGame.Instance.ShowOutOfMoney();
         }
     }
 
@@ -335,7 +335,7 @@ public class UpGradeSystem : MonoBehaviour
         }
         else
         {
-            Singleton<UiPanelGame>.Instance.ShowOutOfMoney();
+            UiPanelGame.Instance.ShowOutOfMoney();
         }
     }
 
@@ -359,7 +359,7 @@ public class UpGradeSystem : MonoBehaviour
         }
         else
         {
-            Singleton<UiPanelGame>.Instance.ShowOutOfMoney();
+            UiPanelGame.Instance.ShowOutOfMoney();
         }
     }
 
@@ -387,7 +387,7 @@ public class UpGradeSystem : MonoBehaviour
         }
         else
         {
-            Singleton<UiPanelGame>.Instance.ShowOutOfMoney();
+            UiPanelGame.Instance.ShowOutOfMoney();
         }
     }
 
@@ -414,7 +414,7 @@ public class UpGradeSystem : MonoBehaviour
         }
         else
         {
-            Singleton<UiPanelGame>.Instance.ShowOutOfMoney();
+            UiPanelGame.Instance.ShowOutOfMoney();
         }
     }
 }
