@@ -313,36 +313,36 @@ public class PlayerControler : Singleton<PlayerControler>
     }
 
     /// <summary>
-    /// Attack hitboxes are on only briefly; waitTurnOffKickAttack hides each one again after 0.1 s.
+    /// Attack hitboxes are on only briefly; waitTurnOffAttack hides each one again after 0.1 s.
     /// </summary>
     public void TurnOnKickAttack()
     {
         isObjKickPlayer.SetActive(true);
-        StartCoroutine(waitTurnOffKickAttack(isObjKickPlayer));
+        StartCoroutine(waitTurnOffAttack(isObjKickPlayer));
     }
     public void TurnOnFight1()
     {
         isObjFight1.SetActive(true);
         SoundManager.Instance.RandomFightSound();
-        StartCoroutine(waitTurnOffKickAttack(isObjFight1));
+        StartCoroutine(waitTurnOffAttack(isObjFight1));
     }
     public void TurnOnFight2()
     {
         isObjFight2.SetActive(true);
         SoundManager.Instance.RandomFightSound();
-        StartCoroutine(waitTurnOffKickAttack(isObjFight2));
+        StartCoroutine(waitTurnOffAttack(isObjFight2));
     }
     public void TurnOnFight3()
     {
         isObjFight3.SetActive(true);
         SoundManager.Instance.RandomFightSound();
-        StartCoroutine(waitTurnOffKickAttack(isObjFight3));
+        StartCoroutine(waitTurnOffAttack(isObjFight3));
     }
 
     /// <summary>
     /// Shared by the kick hitbox and all three punch hitboxes.
     /// </summary>
-    IEnumerator waitTurnOffKickAttack(GameObject isAttack)
+    IEnumerator waitTurnOffAttack(GameObject isAttack)
     {
         yield return new WaitForSeconds(0.1f);
         isAttack.SetActive(false);
@@ -434,9 +434,9 @@ public class PlayerControler : Singleton<PlayerControler>
             SoundManager.Instance.Item();
             Destroy(col.gameObject.transform.parent.gameObject);
 
-            GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill1";
-            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = new Color(244 / 255f, 76 / 255f, 0, 1);
+            GameObject mainSkillText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
+            mainSkillText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill1";
+            mainSkillText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = new Color(244 / 255f, 76 / 255f, 0, 1);
 
             UIManagerGame.Instance.ResetSkill1();
 
@@ -446,9 +446,9 @@ public class PlayerControler : Singleton<PlayerControler>
             SoundManager.Instance.Item();
             Destroy(col.gameObject.transform.parent.gameObject);
 
-            GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill2";
-            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.cyan;
+            GameObject mainSkillText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
+            mainSkillText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill2";
+            mainSkillText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.cyan;
             UIManagerGame.Instance.ResetSkill2();
 
 
@@ -458,9 +458,9 @@ public class PlayerControler : Singleton<PlayerControler>
             SoundManager.Instance.Item();
             Destroy(col.gameObject.transform.parent.gameObject);
 
-            GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill3";
-            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.magenta;
+            GameObject mainSkillText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
+            mainSkillText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill3";
+            mainSkillText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.magenta;
             UIManagerGame.Instance.ResetSkill3();
 
 
@@ -470,9 +470,9 @@ public class PlayerControler : Singleton<PlayerControler>
             SoundManager.Instance.Item();
             Destroy(col.gameObject.transform.parent.gameObject);
 
-            GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill4";
-            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.red;
+            GameObject mainSkillText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
+            mainSkillText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill4";
+            mainSkillText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.red;
             UIManagerGame.Instance.ResetSkill4();
 
 
@@ -482,9 +482,9 @@ public class PlayerControler : Singleton<PlayerControler>
             SoundManager.Instance.Item();
             Destroy(col.gameObject.transform.parent.gameObject);
 
-            GameObject mainCoinText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
-            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill5";
-            mainCoinText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.blue;
+            GameObject mainSkillText = Instantiate(GameManager.Instance.prefabManager.prefabTextDamageFade, transform.position, Quaternion.identity);
+            mainSkillText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.text = "+Skill5";
+            mainSkillText.transform.GetChild(0).GetChild(0).GetComponent<TextDamageFade>().txtFadedamage.color = Color.blue;
             UIManagerGame.Instance.ResetSkill5();
 
 
