@@ -4,7 +4,7 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// The rules the jobs rest on.
+/// The rules that the game rests on.
 /// </summary>
 public class RuleTests
 {

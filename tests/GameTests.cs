@@ -7,9 +7,9 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// One test a job, played through the host as a player would.
+/// One test for each thing the game does, played through the host as a player would.
 /// </summary>
-public class JobTests
+public class GameTests
 {
     static PlayerControler Player => PlayerControler.Instance;
 
