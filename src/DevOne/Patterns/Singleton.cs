@@ -23,13 +23,13 @@ namespace DevOne.Patterns
         {
             // The first instance to run Awake becomes Instance and persists across scene loads. It
             // is the only one that runs InitInAwake.
-            if (Singleton<T>.Instance == null)
+            if (Instance == null)
             {
-                Singleton<T>.Instance = gameObject.GetComponent<T>();
+                Instance = gameObject.GetComponent<T>();
                 DontDestroyOnLoad(gameObject);
                 InitInAwake();
             }
-            else if (Singleton<T>.Instance != gameObject.GetComponent<T>())
+            else if (Instance != gameObject.GetComponent<T>())
             {
                 // Later duplicates destroy their whole GameObject, including any other components
                 // on it.
